@@ -392,6 +392,7 @@ public class MainMenu : MonoBehaviour
 	{
 		quitshow.SetActive (false);
 		Main_menu.SetActive (true);
+		quitbool = false;
 
 		AdsManager.Instance.DestroyNativeLargeBottomLeft ();
 	}
