@@ -343,6 +343,14 @@ public class MainMenu : MonoBehaviour
 
 		AdsManager.Instance.ShowBannerAtTop ();
 	}
+	public void control_1()
+	{
+		control = 1;
+	}
+	public void control_2()
+	{
+		control = 2;
+	}
 	
 	public void play()
 	{
