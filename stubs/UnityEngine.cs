@@ -239,13 +239,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Calls a method by name, private ones too, as Unity calls its messages; false when there is none.
+		/// Calls a method by name, private ones too, as Unity calls its messages; none there, nothing is called.
 		/// </summary>
-		public static bool Call (object target, string methodName, params object[] args)
+		public static void Call (object target, string methodName, params object[] args)
 		{
 			var m = target.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			m?.Invoke (target, BindingFlags.DoNotWrapExceptions, null, m.GetParameters ().Length == 0 ? null : args, null);
-			return m != null;
 		}
 	}
 
