@@ -81,21 +81,20 @@ public class MainMenu : MonoBehaviour
 		}
 
 		AudioListener.volume = Myslider.value;
-		// Icon bands: above 0.7 all bars, 0.5 to 0.7 two bars, 0.01 to 0.3 one bar, exactly 0 off.
-		// A value in no band, such as 0.4, keeps the previous icons.
+		// Icon bands: above 0.7 all bars, 0.5 to 0.7 two bars, below 0.5 one bar, exactly 0 off.
 		if (Myslider.value > 0.7f) {
 			On3.SetActive (true);
 			Off.SetActive (false);
 			oN1.SetActive (true);
 			On2.SetActive (true);
 
-		} else if (Myslider.value > 0.5f && Myslider.value < 0.7f) {
+		} else if (Myslider.value >= 0.5f) {
 			On3.SetActive (false);
 			Off.SetActive (false);
 			oN1.SetActive (true);
 			On2.SetActive (true);
 
-		} else if (Myslider.value > 0.01f && Myslider.value < 0.3f) {
+		} else if (Myslider.value > 0f) {
 
 			On3.SetActive (false);
 			Off.SetActive (false);

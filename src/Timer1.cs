@@ -28,10 +28,11 @@ public class Timer1 : MonoBehaviour {
 		Myslider.value=life;
 		if (Myslider.value == 0) 
 		{
+			// Update still runs at timeScale 0, so the ad is asked for only when the panel first shows.
+			if (!game_over.activeSelf)
+				AdsManager.Instance.showHeyzappunity();
 			game_over.SetActive (true);
 			Time.timeScale = 0;
-			// Runs every frame while the bar is at zero, since timeScale 0 does not stop Update.
-			AdsManager.Instance.showHeyzappunity();
 		}
 
 		my_time -= Time.deltaTime;
@@ -43,7 +44,7 @@ public class Timer1 : MonoBehaviour {
 			game_over.SetActive (true);
 			Time.timeScale = 0;
 		}
-		if( MainMenu.levelNo==1 && my_time==25)
+		if( MainMenu.levelNo==1 && my_time<=25 && my_time+Time.deltaTime>25)
 		{
 			Debug.Log ("got three star");
 		}

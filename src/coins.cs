@@ -30,8 +30,8 @@ public class coins : MonoBehaviour {
 	{
 		if (MainMenu.levelNo == 1 )
 		{
-			// Each level uses two thresholds: above the high one gives three stars, between them
-			// two, below the low one one.
+			// Each level uses two thresholds: above the high one gives three stars, above the low
+			// one up to the high one two, the low one or less one.
 			if(Timer1.my_time>35)
 			{
 				Debug.Log("3 star print & award 100 coins");
@@ -44,7 +44,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>25 && Timer1.my_time<35)
+			else if(Timer1.my_time>25 && Timer1.my_time<=35)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -55,7 +55,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<25)
+			else if(Timer1.my_time<=25)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -81,7 +81,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>60 && Timer1.my_time<80)
+			else if(Timer1.my_time>60 && Timer1.my_time<=80)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -92,7 +92,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<60)
+			else if(Timer1.my_time<=60)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -118,7 +118,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>50 && Timer1.my_time< 70 )
+			else if(Timer1.my_time>50 && Timer1.my_time<= 70 )
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -129,7 +129,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<50)
+			else if(Timer1.my_time<=50)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -155,7 +155,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>40 && Timer1.my_time<60)
+			else if(Timer1.my_time>40 && Timer1.my_time<=60)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -166,7 +166,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<40)
+			else if(Timer1.my_time<=40)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -192,7 +192,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>15 && Timer1.my_time<20)
+			else if(Timer1.my_time>15 && Timer1.my_time<=20)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -203,7 +203,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<15)
+			else if(Timer1.my_time<=15)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -229,7 +229,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>15 && Timer1.my_time<20)
+			else if(Timer1.my_time>15 && Timer1.my_time<=20)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -240,7 +240,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<15)
+			else if(Timer1.my_time<=15)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -266,7 +266,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>25 && Timer1.my_time<35)
+			else if(Timer1.my_time>25 && Timer1.my_time<=35)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -277,7 +277,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<25)
+			else if(Timer1.my_time<=25)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -303,7 +303,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>70 && Timer1.my_time<100)
+			else if(Timer1.my_time>70 && Timer1.my_time<=100)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -314,7 +314,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<70)
+			else if(Timer1.my_time<=70)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -326,11 +326,10 @@ public class coins : MonoBehaviour {
 				Coin.text=total.ToString();
 			}
 		}
-		// Level 9 starts at 300 seconds, so my_time never exceeds 380 or 330 and only the one-star
-		// branch can run.
+		// Level 9 starts at 300 seconds like level 10 and uses its 150 and 120 second thresholds.
 		if (MainMenu.levelNo == 9 )
 		{
-			if(Timer1.my_time>380)
+			if(Timer1.my_time>150)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -341,7 +340,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>330 && Timer1.my_time<380)
+			else if(Timer1.my_time>120 && Timer1.my_time<=150)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -352,7 +351,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<330)
+			else if(Timer1.my_time<=120)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -378,7 +377,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>120 && Timer1.my_time<150)
+			else if(Timer1.my_time>120 && Timer1.my_time<=150)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -389,7 +388,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<120)
+			else if(Timer1.my_time<=120)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -415,7 +414,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>60 && Timer1.my_time<90)
+			else if(Timer1.my_time>60 && Timer1.my_time<=90)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -426,7 +425,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<60)
+			else if(Timer1.my_time<=60)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -452,7 +451,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>200 && Timer1.my_time<260)
+			else if(Timer1.my_time>200 && Timer1.my_time<=260)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -463,7 +462,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<200)
+			else if(Timer1.my_time<=200)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -488,7 +487,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>200 && Timer1.my_time<260)
+			else if(Timer1.my_time>200 && Timer1.my_time<=260)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -499,7 +498,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<200)
+			else if(Timer1.my_time<=200)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -524,7 +523,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>220 && Timer1.my_time<260)
+			else if(Timer1.my_time>220 && Timer1.my_time<=260)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -535,7 +534,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<220)
+			else if(Timer1.my_time<=220)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);
@@ -560,7 +559,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time>230 && Timer1.my_time<260)
+			else if(Timer1.my_time>230 && Timer1.my_time<=260)
 			{
 				star1.SetActive (true);
 				star2.SetActive (true);
@@ -571,7 +570,7 @@ public class coins : MonoBehaviour {
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
-			else if(Timer1.my_time<230)
+			else if(Timer1.my_time<=230)
 			{
 				star1.SetActive (true);
 				star2.SetActive (false);

@@ -244,9 +244,11 @@ public class JobTests
 		Run ("click MainMenu.level_1", "wait 0.1", "collide Life", "collide Life", "collide Life", "collide Life", "collide Life", "collide Life");
 		Assert.Equal (10, O ("Myslider").GetComponent<Slider> ().value);
 		Assert.False (Active ("game_over"));
-		Run ("collide Life");
+		var log = Run ("collide Life", "wait 1");
 		Assert.True (Active ("game_over"));
 		Assert.Equal (0, Time.timeScale);
+		// The ad is asked for once, not on each of the frames that follow.
+		Assert.Equal (2, log.Split ("ad: showHeyzappunity").Length);
 	}
 
 	[Fact]
@@ -264,19 +266,20 @@ public class JobTests
 	}
 
 	[Theory]
-	[InlineData (32, true, 100)]
-	[InlineData (22, false, 50)]
-	public void StarBandsGradeTheTimeLeftAndKeepHigherProgress (float timeLeft, bool twoStars, int reward)
+	[InlineData (1, 32, true, 100)]
+	[InlineData (1, 22, false, 50)]
+	[InlineData (9, 140, true, 100)]
+	public void StarBandsGradeTheTimeLeftAndKeepHigherProgress (int level, float timeLeft, bool twoStars, int reward)
 	{
-		PlayerPrefs.SetInt ("levels", 5);
-		Run ("click MainMenu.level_1", "wait 0.1", "trigger Finish");
+		PlayerPrefs.SetInt ("levels", 10);
+		Run ("click MainMenu.level_" + level, "wait 0.1", "trigger Finish");
 		Timer1.my_time = timeLeft;
 		Run ("wait 2.1");
 		Assert.True (Active ("star1"));
 		Assert.Equal (twoStars, Active ("star2"));
 		Assert.False (Active ("star3"));
 		Assert.Equal (reward, PlayerPrefs.GetInt ("coins"));
-		Assert.Equal (5, PlayerPrefs.GetInt ("levels"));
+		Assert.Equal (10, PlayerPrefs.GetInt ("levels"));
 	}
 
 	[Fact]
