@@ -16,9 +16,9 @@ public class coins : MonoBehaviour {
 	/// Coins for three, two and one star; the debug texts name other amounts, but these fields are
 	/// what is added.
 	/// </summary>
-	private int via=200;
-	private int via2=100;
-	private int via3=50;
+	private int threeStarCoins=200;
+	private int twoStarCoins=100;
+	private int oneStarCoins=50;
 	void Start () 
 	{
 
@@ -40,7 +40,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				//adding rewards
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -51,7 +51,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -62,7 +62,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -77,7 +77,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -88,7 +88,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -99,7 +99,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -114,7 +114,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -125,7 +125,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -136,7 +136,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -151,7 +151,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -162,7 +162,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -173,7 +173,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -188,7 +188,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -199,7 +199,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -210,7 +210,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -225,7 +225,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -236,7 +236,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -247,7 +247,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -262,7 +262,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -273,7 +273,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -284,7 +284,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -299,7 +299,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -310,7 +310,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -321,7 +321,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -336,7 +336,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -347,7 +347,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -358,7 +358,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -373,7 +373,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -384,7 +384,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -395,7 +395,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -410,7 +410,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -421,7 +421,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -432,7 +432,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -447,7 +447,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -458,7 +458,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -469,7 +469,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -483,7 +483,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -494,7 +494,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -505,7 +505,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -519,7 +519,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -530,7 +530,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -541,7 +541,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -555,7 +555,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (true);
 				Debug.Log("3 star print & award 100 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via;
+				total=total+threeStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -566,7 +566,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("2 star print & award 50 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via2;
+				total=total+twoStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
@@ -577,7 +577,7 @@ public class coins : MonoBehaviour {
 				star3.SetActive (false);
 				Debug.Log("1 star print & award 25 coins");
 				total=PlayerPrefs.GetInt("coins");
-				total=total+via3;
+				total=total+oneStarCoins;
 				PlayerPrefs.SetInt("coins",total);
 				Coin.text=total.ToString();
 			}
