@@ -26,14 +26,13 @@ public class MainMenu : MonoBehaviour
 	public Slider Myslider;
 	public GameObject enir;
 	/// <summary>
-	/// Only the else-if checks read x and y; the purchase checks use the literals 1000 and 2000, so
-	/// change both together.
+	/// Prices of the second and third cars.
 	/// </summary>
-	int x=1000;
-	int y=2000;
+	int carAPrice=1000;
+	int carBPrice=2000;
 	public Text coins;
 	public GameObject carA,carB;
-	int a;
+	int coinsLeft;
 	public static int control;
 	public GameObject audiopanel,oN1,On2,On3,Off;
 	public GameObject CarSpex1,CarSpex2,CarSpex3;
@@ -128,43 +127,43 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	public void BuyAcar()
 	{
-		if (PlayerPrefs.GetInt ("coins") >= 1000) {
+		if (PlayerPrefs.GetInt ("coins") >= carAPrice) {
 			continuesimages2.GetComponent<Button> ().interactable = true;
-			a = PlayerPrefs.GetInt ("coins");
-			a = a - 1000;
-			PlayerPrefs.SetInt ("coins", a);
+			coinsLeft = PlayerPrefs.GetInt ("coins");
+			coinsLeft = coinsLeft - carAPrice;
+			PlayerPrefs.SetInt ("coins", coinsLeft);
 			carA.SetActive (false);
 			PlayerPrefs.SetInt ("car", 1);
 			
-		} else if (PlayerPrefs.GetInt ("coins", a) < x) {
+		} else if (PlayerPrefs.GetInt ("coins", coinsLeft) < carAPrice) {
 			
 			buypics.SetActive (true);
-			StartCoroutine (pics ());
+			StartCoroutine (hidebuypics ());
 		}
 	}
 	public void BuyBcar()
 	{
 		// Costs 2000 coins; the flag saved is car2=2, and Start checks for exactly that value.
-		if (PlayerPrefs.GetInt ("coins") >= 2000) {
+		if (PlayerPrefs.GetInt ("coins") >= carBPrice) {
 			continueimages3.GetComponent<Button> ().interactable = true;
 			
-			a = PlayerPrefs.GetInt ("coins");
-			a = a - 2000;
-			PlayerPrefs.SetInt ("coins", a);
+			coinsLeft = PlayerPrefs.GetInt ("coins");
+			coinsLeft = coinsLeft - carBPrice;
+			PlayerPrefs.SetInt ("coins", coinsLeft);
 			carB.SetActive (false);
 			PlayerPrefs.SetInt ("car2", 2);
 			
-		} else if (PlayerPrefs.GetInt ("coins", a) < y) {
+		} else if (PlayerPrefs.GetInt ("coins", coinsLeft) < carBPrice) {
 			
 			buypics.SetActive (true);
-			StartCoroutine (pics ());
+			StartCoroutine (hidebuypics ());
 		}
 	}
 
 	/// <summary>
 	/// Each failed purchase starts another timer; the earliest to finish hides buypics.
 	/// </summary>
-	IEnumerator pics()
+	IEnumerator hidebuypics()
 	{
 		yield return new WaitForSeconds  (2);
 		buypics.SetActive (false);
