@@ -64,9 +64,9 @@ public class MainMenu : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// Forces level selection every frame while gameplay.b is 1; backfromlevelsselection resets
-		// it to 0.
-		if (gameplay.b == 1) {
+		// Forces level selection every frame while gameplay.backfromlevel is 1;
+		// backfromlevelsselection resets it to 0.
+		if (gameplay.backfromlevel == 1) {
 			Main_menu.SetActive (false);
 			selection.SetActive (true);
 		}
@@ -203,7 +203,7 @@ public class MainMenu : MonoBehaviour
 		Submenu.SetActive (true);
 		GetComponent<AudioSource> ().Play ();
 		// Must be reset, or Update would reopen level selection on the next frame.
-		gameplay.b = 0;
+		gameplay.backfromlevel = 0;
 		AdsManager.Instance.DestroyNativeLargeBottomLeft ();
 	}
 

@@ -10,7 +10,7 @@ public class gameplay : MonoBehaviour {
 	/// <summary>
 	/// Static flag set to 1 when returning to the menu.
 	/// </summary>
-	public static int b=0;
+	public static int backfromlevel=0;
 	public GameObject level_Complete;
 	public GameObject Expolision;
 	public GameObject level_fail;
@@ -34,7 +34,7 @@ public class gameplay : MonoBehaviour {
 	{
 		if(col.gameObject.tag=="Finish")
 		{
-			StartCoroutine (mYCOMP ());
+			StartCoroutine (Mycomplete ());
 			completeaudio.Play ();
 		}
 		if(col.gameObject.tag=="Fire")
@@ -83,7 +83,7 @@ public class gameplay : MonoBehaviour {
 		AdsManager.Instance.ShownativeaddLargeBottomLeft ();
 		AdsManager.Instance.ShowBannerAtTop ();
 	}
-	IEnumerator mYCOMP()
+	IEnumerator Mycomplete()
 	{
 		yield return new WaitForSeconds (2);
 		level_Complete.SetActive (true);
@@ -106,7 +106,7 @@ public class gameplay : MonoBehaviour {
 	}
 	public void mmenu()
 	{
-		b = 1;
+		backfromlevel = 1;
 		Application.LoadLevel (0);
 		Time.timeScale = 1;
 		AdsManager.Instance.DestroyNativeLargeBottomLeft ();

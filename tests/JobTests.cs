@@ -18,7 +18,7 @@ public class JobTests
 	public JobTests ()
 	{
 		PlayerPrefs.DeleteAll ();
-		MainMenu.levelNo = MainMenu.Cars = MainMenu.control = gameplay.b = 0;
+		MainMenu.levelNo = MainMenu.Cars = MainMenu.control = gameplay.backfromlevel = 0;
 		Respawn.isStart = false;
 		Time.timeScale = AudioListener.volume = 1;
 		AudioListener.pause = Engine.Quit = false;
