@@ -31,7 +31,7 @@ public class carsseect : MonoBehaviour {
 			car1.SetActive (true);
 			car2.SetActive (false);
 			car3.SetActive (false);
-			camera1.GetComponent<RCCCarCamera> ().playerCar = car1.gameObject.transform;
+			camera1.GetComponent<RCCCarCamera> ().playerCar = car1.transform;
 
 		}
 		if (MainMenu.Cars == 2)
@@ -39,14 +39,14 @@ public class carsseect : MonoBehaviour {
 			car1.SetActive (false);
 			car2.SetActive (true);
 			car3.SetActive (false);
-			camera1.GetComponent<RCCCarCamera> ().playerCar = car2.gameObject.transform;
+			camera1.GetComponent<RCCCarCamera> ().playerCar = car2.transform;
 		}
 		if (MainMenu.Cars == 3) 
 		{
 			car1.SetActive (false);
 			car2.SetActive (false);
 			car3.SetActive (true);
-			camera1.GetComponent<RCCCarCamera> ().playerCar = car3.gameObject.transform;
+			camera1.GetComponent<RCCCarCamera> ().playerCar = car3.transform;
 		}
 	}
 

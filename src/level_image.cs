@@ -6,8 +6,7 @@ public class level_image : MonoBehaviour {
 
 	void Start () 
 	{
-		int myvar = PlayerPrefs.GetInt("levels");
-		Unlock(myvar);
+		Unlock(PlayerPrefs.GetInt("levels"));
 	}
 	
 	void Update () 
@@ -18,9 +17,9 @@ public class level_image : MonoBehaviour {
 	/// Hides a child from index 15 onward for each unlocked level from 2 up; with 0 or 1 saved
 	/// nothing is hidden.
 	/// </summary>
-	void Unlock(int var)
+	void Unlock(int levels)
 	{
-		for (int i = 2; i <=var ; i++) 
+		for (int i = 2; i <=levels ; i++) 
 		{
 			LevelsPanel.transform.GetChild (i+13).gameObject.SetActive (false);
 		}

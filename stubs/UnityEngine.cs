@@ -49,8 +49,6 @@ namespace UnityEngine
 			Engine.Objects.Add (this);
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public bool activeSelf { get { return active; } }
 
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
